@@ -1,0 +1,15 @@
+using System.Threading.Tasks;
+using GalmeRia.TranscranialBrain.Common.Models.Driver.Requests;
+using GalmeRia.TranscranialBrain.Common.Models.Driver.Response;
+
+namespace GalmeRia.TranscranialBrain.Infra.Driver
+{
+    public interface IGalmeRiaClient
+    {
+        Task<HealthResponseModel> Health(string clientAddress);
+        Task<ReadResponseModel> Read(string clientAddress);
+        Task<TxdsResponseModel> Tacs(string clientAddress, string jobId, TacsWriteRequest request);
+        Task<TxdsResponseModel> Tdcs(string clientAddress, string jobId, TdcsWriteRequest request);
+        Task<bool> Stop(string clientAddress);
+    }
+}
