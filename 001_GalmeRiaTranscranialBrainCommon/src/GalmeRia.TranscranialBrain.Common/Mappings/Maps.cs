@@ -3,7 +3,6 @@ using GalmeRia.TranscranialBrain.Common.Models.Driver.Response;
 using GalmeRia.TranscranialBrain.Common.Models.View;
 using GalmeRia.TranscranialBrain.Data.Models;
 using GalmeRia.TranscranialBrain.Data.Models.Enums;
-using GalmeRia.TranscranialBrain.Data.Models.Model;
 using Microsoft.Extensions.Diagnostics.HealthChecks;
 using RestSharp;
 using System.Net;

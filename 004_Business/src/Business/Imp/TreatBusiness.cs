@@ -27,11 +27,7 @@ namespace GalmeRia.TranscranialBrain.Business.Imp
 
         public Result<List<TreatViewModel>> GetAll(int top, string patinetId)
         {
-            var data = _unitOfWork.TreatRepository.GetAll(top, includeProperties: IncludeSet, orderBy: p => p.OrderByDescending(o => o.Created));
-            if (!string.IsNullOrEmpty(patinetId))
-            {
-                data = data.Where(p => p.PatientId == patinetId);
-            }
+            var data = _unitOfWork.TreatRepository.GetAll(top, p => string.IsNullOrEmpty(patinetId) || p.PatientId == patinetId, includeProperties: IncludeSet, orderBy: p => p.OrderByDescending(o => o.Created));
 
             var result = data.OrderByDescending(p => p.Created).ToList();
 

@@ -1,4 +1,3 @@
-using GalmeRia.TranscranialBrain.Data.Models.Common;
 using System.ComponentModel.DataAnnotations;
 
 namespace GalmeRia.TranscranialBrain.Common.Models.View

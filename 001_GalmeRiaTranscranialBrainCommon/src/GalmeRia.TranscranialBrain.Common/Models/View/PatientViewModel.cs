@@ -1,5 +1,4 @@
 using GalmeRia.TranscranialBrain.Data.Models.Enums;
-using GalmeRia.TranscranialBrain.Data.Models.Model;
 using System;
 using System.ComponentModel.DataAnnotations;
 

@@ -25,10 +25,6 @@ namespace GalmeRia.TranscranialBrain.Data.Repositories
             {
                 query = query.Where(filter);
             }
-            if (top > 0)
-            {
-                query = query.Take(top);
-            }
             if (!string.IsNullOrWhiteSpace(includeProperties))
             {
                 foreach (var includeProperty in includeProperties.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries))
@@ -39,6 +35,10 @@ namespace GalmeRia.TranscranialBrain.Data.Repositories
             if (orderBy != null)
             {
                 query = orderBy(query);
+            }
+            if (top > 0)
+            {
+                query = query.Take(top);
             }
             return query.AsNoTracking();
         }

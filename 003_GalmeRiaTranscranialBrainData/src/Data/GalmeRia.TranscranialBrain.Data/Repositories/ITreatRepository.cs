@@ -1,0 +1,8 @@
+using GalmeRia.TranscranialBrain.Data.Models;
+
+namespace GalmeRia.TranscranialBrain.Data.Repositories
+{
+    public interface ITreatRepository : IRepositoryBase<Treat>
+    {
+    }
+}
