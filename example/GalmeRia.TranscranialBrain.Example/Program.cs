@@ -18,7 +18,6 @@ using GalmeRia.TranscranialBrain.Example;
 using GalmeRia.TranscranialBrain.Infra.Driver;
 using GalmeRia.TranscranialBrain.Infra.Email.Imp;
 using Microsoft.AspNetCore.Http;
-using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 
@@ -62,7 +61,9 @@ Console.WriteLine("'TB-1' ile bulunan: " + string.Join(", ", devices.GetAllWithF
 device.HardwareInfo = "ADS1115 rev.2";
 devices.Update(device, session);
 Console.WriteLine("Güncellendi: " + devices.GetFromId(device.Id).Data.HardwareInfo);
-Console.WriteLine($"Silindi: {devices.Remove(spare.Id, session).Data.DeviceName}; sonra bulundu mu: {devices.GetFromId(spare.Id).IsSuccess} ({devices.GetFromId(spare.Id).Message})");
+Console.WriteLine("Silindi: " + devices.Remove(spare.Id, session).Data.DeviceName);
+var removed = devices.GetFromId(spare.Id);
+Console.WriteLine($"Silinen bulundu mu: {removed.IsSuccess} ({removed.Message})");
 Console.WriteLine("Cihazlar: " + string.Join(", ", devices.GetAll(0).Data.Select(p => p.DeviceName)));
 
 Console.WriteLine("== Patients");
