@@ -47,6 +47,7 @@ namespace GalmeRia.TranscranialBrain.Tests
             Assert.Equal(NotFound, services.GetRequiredService<IDeviceBusiness>().GetFromId("yok").Message);
             Assert.Equal(NotFound, services.GetRequiredService<IPatientBusiness>().GetFromId("yok").Message);
             Assert.Equal(NotFound, services.GetRequiredService<ITreatBusiness>().GetFromId("yok").Message);
+            Assert.Equal(NotFound, services.GetRequiredService<ITreatBusiness>().ChangeStatus("yok", TreatStatuses.Stopped, "doktor@galmeria.local").Message);
         }
 
         [Fact]

@@ -11,6 +11,7 @@ using GalmeRia.TranscranialBrain.Infra.Email.Imp;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Diagnostics.HealthChecks;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace GalmeRia.TranscranialBrain.Tests
@@ -34,7 +35,9 @@ namespace GalmeRia.TranscranialBrain.Tests
             Assert.Equal(HttpStatusCode.OK, read.StatusCode);
             Assert.Equal(1.5, read.Strength);
             Assert.True(read.ProcessStatus);
-            Assert.Equal(HttpStatusCode.OK, (await client.Tacs(address, "treat-1", new TacsWriteRequest { Gain = 0.5, Frequency = 10, Shape = ShapeTypes.Square })).StatusCode);
+            var tacs = new TacsWriteRequest { Gain = 0.5, Frequency = 10, Shape = ShapeTypes.Square };
+            Assert.Contains("\"Shape\":\"Square\"", JsonConvert.SerializeObject(tacs));
+            Assert.Equal(HttpStatusCode.OK, (await client.Tacs(address, "treat-1", tacs)).StatusCode);
             Assert.Equal(0.5, (await client.Read(address)).Strength);
 
             Assert.True(await client.Stop(address));

@@ -117,6 +117,11 @@ namespace GalmeRia.TranscranialBrain.Business.Imp
             var now = DateTime.Now;
 
             var data = _unitOfWork.TreatRepository.Get(id, includeProperties: IncludeSet);
+            if (data == null)
+            {
+                return new Result<TreatViewModel>(false, "Data was not found.");
+            }
+
             data.TreatStatus = treatStatuses;
             data.Updated = now;
             data.UpdatedBy = user;

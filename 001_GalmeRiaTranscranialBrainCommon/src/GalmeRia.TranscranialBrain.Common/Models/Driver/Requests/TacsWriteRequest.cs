@@ -1,7 +1,7 @@
 using GalmeRia.TranscranialBrain.Data.Models.Enums;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System.ComponentModel.DataAnnotations;
-using System.Text.Json.Serialization;
 
 namespace GalmeRia.TranscranialBrain.Common.Models.Driver.Requests
 {
