@@ -1,6 +1,6 @@
 // Stand-in for the clinic's SMTP server, not a real mail server: a small SMTP server on 127.0.0.1, built on the
 // SmtpServer package, for EmailSender to talk to on machines that have no mail server. It offers STARTTLS with a
-// self-signed certificate for "localhost" that it makes and trusts in the current user's root store, accepts
+// self-signed certificate for "localhost" that it makes once and trusts in the current user's root store, accepts
 // login only with the user and password it was started with, and writes each message it receives as a .eml file.
 // Usage: dotnet run --project stubs/MailServer -- <port> <user> <password> <folder>
 using System;
@@ -44,6 +44,13 @@ public static class MailServer
 
     private static X509Certificate2 TrustedCertificate()
     {
+        // Kept in a file and reused, so that a second stand-in (the tests) leaves a running one's certificate trusted.
+        var file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "galmeria-smtp-stand-in.pfx");
+        if (File.Exists(file) && X509CertificateLoader.LoadPkcs12FromFile(file, null) is var saved && saved.NotAfter > DateTime.Now.AddDays(1))
+        {
+            return saved;
+        }
+
         using var key = RSA.Create(2048);
         var request = new CertificateRequest(Subject, key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
         var names = new SubjectAlternativeNameBuilder();
@@ -55,7 +62,8 @@ public static class MailServer
         store.Open(OpenFlags.ReadWrite);
         store.RemoveRange(store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, Subject, false));
         store.Add(X509CertificateLoader.LoadCertificate(certificate.RawData));
-        return X509CertificateLoader.LoadPkcs12(certificate.Export(X509ContentType.Pfx), null);
+        File.WriteAllBytes(file, certificate.Export(X509ContentType.Pfx));
+        return X509CertificateLoader.LoadPkcs12FromFile(file, null);
     }
 
     private class EmlStore(string folder) : MessageStore
