@@ -28,9 +28,9 @@ namespace GalmeRia.TranscranialBrain.Common.Mappings
             CreateMap<Patient, PatientViewModel>().ReverseMap();
 
 
-            CreateMap<IRestResponse, TxdsResponseModel>().ConvertUsing((s, d) =>
+            CreateMap<IRestResponse, TxcsResponseModel>().ConvertUsing((s, d) =>
             {
-                d = new TxdsResponseModel
+                d = new TxcsResponseModel
                 {
                     StatusCode = s.StatusCode
                 };

@@ -8,8 +8,8 @@ namespace GalmeRia.TranscranialBrain.Infra.Driver
     {
         Task<HealthResponseModel> Health(string clientAddress);
         Task<ReadResponseModel> Read(string clientAddress);
-        Task<TxdsResponseModel> Tacs(string clientAddress, string jobId, TacsWriteRequest request);
-        Task<TxdsResponseModel> Tdcs(string clientAddress, string jobId, TdcsWriteRequest request);
+        Task<TxcsResponseModel> Tacs(string clientAddress, string jobId, TacsWriteRequest request);
+        Task<TxcsResponseModel> Tdcs(string clientAddress, string jobId, TdcsWriteRequest request);
         Task<bool> Stop(string clientAddress);
     }
 }

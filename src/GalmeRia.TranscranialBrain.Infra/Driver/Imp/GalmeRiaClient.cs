@@ -45,7 +45,7 @@ namespace GalmeRia.TranscranialBrain.Infra.Driver.Imp
             return result.StatusCode == HttpStatusCode.OK;
         }
 
-        public async Task<TxdsResponseModel> Tacs(string clientAddress, string jobId, TacsWriteRequest request)
+        public async Task<TxcsResponseModel> Tacs(string clientAddress, string jobId, TacsWriteRequest request)
         {
             IRestClient client = new RestClient(clientAddress) { Timeout = 5000 };
             RestRequest restRequest = new RestRequest("/api/Device/TACS_Write", Method.POST);
@@ -55,7 +55,7 @@ namespace GalmeRia.TranscranialBrain.Infra.Driver.Imp
             return await SendCommand(jobId, client, restRequest, request);
         }
 
-        public async Task<TxdsResponseModel> Tdcs(string clientAddress, string jobId, TdcsWriteRequest request)
+        public async Task<TxcsResponseModel> Tdcs(string clientAddress, string jobId, TdcsWriteRequest request)
         {
             IRestClient client = new RestClient(clientAddress) { Timeout = 5000 };
             RestRequest restRequest = new RestRequest("/api/Device/TDCS_Write", Method.POST);
@@ -63,7 +63,7 @@ namespace GalmeRia.TranscranialBrain.Infra.Driver.Imp
             return await SendCommand(jobId, client, restRequest, request);
         }
 
-        private async Task<TxdsResponseModel> SendCommand(string jobId, IRestClient client, RestRequest restRequest, BaseRequest request)
+        private async Task<TxcsResponseModel> SendCommand(string jobId, IRestClient client, RestRequest restRequest, BaseRequest request)
         {
             restRequest.AddQueryParameter("ElectrodNumber", request.ElectrodNumber.ToString());
             restRequest.AddQueryParameter("ExponantialPower", request.ExponantialPower.ToString().Replace(",", "."), false);
@@ -75,7 +75,7 @@ namespace GalmeRia.TranscranialBrain.Infra.Driver.Imp
                 restRequest.AddQueryParameter("StopUrl", string.Format(StopUrlPattern, _appSettings.Value.Endpoint, jobId));
             }
             var result = await client.ExecuteAsync(restRequest);
-            return _mapper.Map<TxdsResponseModel>(result);
+            return _mapper.Map<TxcsResponseModel>(result);
         }
 
     }

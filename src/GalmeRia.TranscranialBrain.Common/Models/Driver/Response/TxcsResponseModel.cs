@@ -1,6 +1,6 @@
 namespace GalmeRia.TranscranialBrain.Common.Models.Driver.Response
 {
-    public class TxdsResponseModel : BaseResponse
+    public class TxcsResponseModel : BaseResponse
     {
     }
 }
