@@ -1,4 +1,4 @@
-// Runs jobs 1-8 of the libraries the way their web application called them. Start the two stand-ins in stubs/
+// Runs what the libraries offer, the way their web application called them. Start the two stand-ins in stubs/
 // first (see the README): the GalmeRia device at Example:DeviceAddress and the SMTP server at MailSettings.
 using System;
 using System.Collections.Generic;
