@@ -109,7 +109,7 @@ namespace GalmeRia.TranscranialBrain.Business.Imp
             _unitOfWork.Save();
             _unitOfWork.TreatRepository.EntityStateChange(data, Microsoft.EntityFrameworkCore.EntityState.Detached);
 
-            return new Result<TreatViewModel>(true, "", _mapper.Map<TreatViewModel>(_mapper.Map<TreatViewModel>(data)));
+            return new Result<TreatViewModel>(true, "", _mapper.Map<TreatViewModel>(data));
         }
 
         public Result<TreatViewModel> ChangeStatus(string id, TreatStatuses treatStatuses, string user)
@@ -130,7 +130,7 @@ namespace GalmeRia.TranscranialBrain.Business.Imp
             _unitOfWork.Save();
             _unitOfWork.TreatRepository.EntityStateChange(data, Microsoft.EntityFrameworkCore.EntityState.Detached);
 
-            return new Result<TreatViewModel>(true, "", _mapper.Map<TreatViewModel>(_mapper.Map<TreatViewModel>(data)));
+            return new Result<TreatViewModel>(true, "", _mapper.Map<TreatViewModel>(data));
         }
 
     }

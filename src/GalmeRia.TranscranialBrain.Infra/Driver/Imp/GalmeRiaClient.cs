@@ -65,7 +65,7 @@ namespace GalmeRia.TranscranialBrain.Infra.Driver.Imp
 
         private async Task<TxcsResponseModel> SendCommand(string jobId, IRestClient client, RestRequest restRequest, BaseRequest request)
         {
-            restRequest.AddQueryParameter("ElectrodNumber", request.ElectrodNumber.ToString());
+            restRequest.AddQueryParameter("ElectrodNumber", request.ElectrodNumber);
             restRequest.AddQueryParameter("ExponantialPower", request.ExponantialPower.ToString().Replace(",", "."), false);
             restRequest.AddQueryParameter("StartType", request.StartType.ToString());
             restRequest.AddQueryParameter("StopType", request.StopType.ToString());
