@@ -99,10 +99,8 @@ namespace GalmeRia.TranscranialBrain.Business.Imp
 
         public Result<TreatViewModel> Update(TreatViewModel model, ISessionContext user)
         {
-            var now = DateTime.Now;
-
             var data = _mapper.Map<Treat>(model);
-            data.Updated = now;
+            data.Updated = DateTime.Now;
             data.UpdatedBy = user.Email;
 
             _unitOfWork.TreatRepository.Update(data);

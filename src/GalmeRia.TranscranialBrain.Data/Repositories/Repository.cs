@@ -71,8 +71,7 @@ namespace GalmeRia.TranscranialBrain.Data.Repositories
 
         public T GetFirstOrDefault(Expression<Func<T, bool>> filter = null, Func<IQueryable<T>, IOrderedQueryable<T>> orderBy = null, string includeProperties = null)
         {        
-            var entity = GetAll(0,filter, orderBy, includeProperties).FirstOrDefault();
-            return entity;
+            return GetAll(0,filter, orderBy, includeProperties).FirstOrDefault();
         }
 
         public void Remove(T entity)
